@@ -4,7 +4,6 @@ using Android.Widget;
 using Android.Views;
 using Android.Content;
 using Android.App;
-using Android.Provider;
 using Android.Graphics;
 using Android.Media;
 using System.Linq;
@@ -16,12 +15,9 @@ using Java.Net;
 using Lorvevel.BL;
 using Lorvevel;
 using System.Net.Sockets;
-using Android.Locations;
-using Android.Accounts;
 using System.Net.NetworkInformation;
 using Android.Net;
 using ZXing;
-using Android.Media.Audiofx;
 
 
 namespace lorvevel.droid

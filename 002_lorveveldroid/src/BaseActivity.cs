@@ -7,7 +7,6 @@ using Android.Widget;
 using Android.Text;
 using Android.Media;
 using Android.Graphics;
-using Android.Gestures;
 using Android.Views;
 using Android.Graphics.Drawables;
 using lorvevel.droid.adapters;

@@ -8,7 +8,6 @@ using lorvevel.droid.adapters;
 using Android.Widget;
 using Android.Views;
 using Lorvevel.BL;
-using Android.Text.Method;
 using Android.Text;
 
 namespace lorvevel.droid

@@ -8,7 +8,6 @@ using Android.Webkit;
 using Android.Graphics;
 using Android.Content; 
 using Android.Net;
-using Android.Locations;
 
 using Lorvevel.BL;
 using Lorvevel;

@@ -3,7 +3,6 @@ using Android.Runtime;
 using Android.Util;
 using Java.IO;
 using Java.Lang;
-using Java.Lang.Ref;
 
 using IBeacon = global::BeldeRel.IBeaconAndroid.IBeacon;
 

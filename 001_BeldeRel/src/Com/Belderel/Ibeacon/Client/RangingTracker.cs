@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using global::Android.Runtime;
-using global::Com.Belderel.Ibeacon;
 using global::Com.Belderel.Ibeacon.Client;
 using global::Java.Lang;
 using global::Java.Util;
