@@ -41,7 +41,7 @@ namespace Android.App {
 		public virtual void OnWindowFocusChanged (bool hasFocus) { }
 		public virtual void OnAttachedToWindow () { }
 		public virtual void OnBackPressed () => Finish ();
-		public virtual void Finish () => Host.Post (() => Host.Finish (this));
+		public virtual void Finish () => OwnHost?.Post (() => OwnHost.Finish (this));
 
 		internal void PerformCreate () => OnCreate (null);
 		internal void PerformDestroy () => OnDestroy ();
@@ -56,7 +56,7 @@ namespace Android.App {
 		public T FindViewById<T> (int id) where T : View => (T) FindViewById (id);
 
 		/// <summary>Runs at once on the UI thread, else queued to it.</summary>
-		public void RunOnUiThread (Action action) => Host.RunOnUi (action);
+		public void RunOnUiThread (Action action) => AndroidHost.Instance?.RunOnUi (action);
 
 		internal void SetFocus (View view)
 		{

@@ -21,6 +21,9 @@ namespace Android.Content {
 
 		internal static AndroidHost Host => AndroidHost.Instance ?? throw new InvalidOperationException ("The Android host is not started.");
 
+		/// <summary>The host this context was made in: once it has stopped, its queued work is dropped.</summary>
+		internal AndroidHost OwnHost = AndroidHost.Instance;
+
 		public virtual Resources Resources => Host.Resources;
 		public virtual string PackageName => Host.Res.Package;
 		public virtual AssetManager Assets => Host.Assets;
@@ -38,7 +41,7 @@ namespace Android.Content {
 		public virtual ISharedPreferences GetSharedPreferences (string name, FileCreationMode mode) => Host.Prefs (name);
 
 		/// <summary>Safe from any thread: the start is queued on the UI thread, as on a device.</summary>
-		public virtual void StartActivity (Intent intent) => Host.Post (() => Host.Launch (intent));
+		public virtual void StartActivity (Intent intent) => (OwnHost ?? Host).Post (() => (OwnHost ?? Host).Launch (intent));
 
 		public void StartActivity (Type type) => StartActivity (new Intent (this, type));
 	}

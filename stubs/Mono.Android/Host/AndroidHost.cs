@@ -25,7 +25,7 @@ namespace Android.App {
 		internal readonly AssetManager Assets;
 		internal readonly AlarmManager Alarms = new AlarmManager ();
 		internal readonly List<PendingIntent> PendingIntents = new List<PendingIntent> ();
-		internal readonly Context AppContext = new Application ();
+		internal readonly Context AppContext;
 		readonly string dataDir;
 		readonly Dictionary<string, SharedPrefs> prefs = new Dictionary<string, SharedPrefs> ();
 		readonly List<Activity> stack = new List<Activity> ();
@@ -41,6 +41,7 @@ namespace Android.App {
 			var dir = string.IsNullOrEmpty (app.Location) ? System.AppContext.BaseDirectory : Path.GetDirectoryName (app.Location);
 			if (!Directory.Exists (Path.Combine (dir, "Resources")))
 				dir = System.AppContext.BaseDirectory;
+			AppContext = new Application { OwnHost = this };
 			Res = new HostResources (app, dir);
 			Resources = new Resources (Res);
 			Assets = new AssetManager (Path.Combine (dir, "Assets"));

@@ -39,6 +39,8 @@ namespace Java.Lang {
 
 		protected virtual void Dispose (bool disposing) { }
 
+		public static implicit operator Object (int value) => new Integer (value);
+
 		public override string ToString ()
 		{
 			var target = JNIEnv.Deref (Handle);

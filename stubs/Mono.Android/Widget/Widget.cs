@@ -1,4 +1,4 @@
-// Stand-in for the Android host (Mono.Android): android.widget views, adapters, toasts and the video view; android.webkit's WebView.
+// Stand-in for the Android host (Mono.Android): android.widget views, adapters, toasts and the video view (android.media player); android.webkit's WebView.
 using System;
 using System.Linq;
 using System.Net;
@@ -129,7 +129,7 @@ namespace Android.Widget {
 			file = Context.Host.Res.RawFile (source);
 			playing = false;
 			if (file != null)
-				Context.Host.Post (() => Prepared?.Invoke (this, EventArgs.Empty));
+				Context.Host.Post (() => Prepared?.Invoke (new Android.Media.MediaPlayer (), EventArgs.Empty));
 			else
 				Context.Host.AddLog ("error: can't play this video " + source);
 		}
@@ -138,6 +138,13 @@ namespace Android.Widget {
 		public void Start () => playing = file != null;
 
 		internal override string Describe () => $" video {source} -> {(file != null ? "raw/" + System.IO.Path.GetFileName (file) : "not found")}{(playing ? " playing" : "")}" + base.Describe ();
+	}
+}
+
+namespace Android.Media {
+
+	/// <summary>The player a VideoView reports as the sender of Prepared.</summary>
+	public class MediaPlayer : Java.Lang.Object {
 	}
 }
 
