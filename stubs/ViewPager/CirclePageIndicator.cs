@@ -34,9 +34,9 @@ namespace ViewPagerIndicator
 		}
 
 		/// <summary>The dots as text for the screen print, e.g. "page 2 of 6".</summary>
-		public override string ToString ()
+		protected override string Describe ()
 		{
-			return pager == null || pager.Adapter == null ? "no pages" : "page " + (pager.CurrentItem + 1) + " of " + pager.Adapter.Count;
+			return pager == null || pager.Adapter == null ? " no pages" : " page " + (pager.CurrentItem + 1) + " of " + pager.Adapter.Count;
 		}
 	}
 }

@@ -149,7 +149,17 @@ namespace Android.App {
 			return result;
 		}
 
-		void Invoke (Action action) => Invoke (() => { action (); return 0; });
+		/// <summary>Runs action on the UI thread, then lets the work it queued for now run too, so the screen has settled.</summary>
+		void Invoke (Action action)
+		{
+			Invoke (() => { action (); return 0; });
+			for (int n = 0; n < 20 && Thread.CurrentThread != ui; n++) {
+				Invoke (() => 0);
+				lock (queue)
+					if (!queue.Any (q => q.due <= DateTime.UtcNow))
+						return;
+			}
+		}
 
 		internal void AddLog (string line, int onScreenMilliseconds = 3500)
 		{
@@ -255,8 +265,19 @@ namespace Android.App {
 		View Find (string idName)
 		{
 			int id = Res.Id ("id", idName, false);
-			var view = id == 0 ? null : Top?.FindViewById (id);
+			var view = id == 0 ? (Top == null ? null : ByText (Top.Decor, idName)) : Top?.FindViewById (id);
 			return view != null && view.Shown ? view : throw new ArgumentException ("No visible view '" + idName + "' on the screen.");
+		}
+
+		/// <summary>A view without an id is found by its shown text (e.g. a filter button "FLIGHT").</summary>
+		static View ByText (View view, string text)
+		{
+			if (view is TextView t && t.Text == text && view.Id == 0)
+				return view;
+			for (int n = 0; view is ViewGroup g && n < g.ChildCount; n++)
+				if (ByText (g.GetChildAt (n), text) is View found)
+					return found;
+			return null;
 		}
 
 		public void Tap (string idName) => Invoke (() => {

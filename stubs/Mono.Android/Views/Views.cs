@@ -56,7 +56,7 @@ namespace Android.Views {
 		internal void RaiseFocusChange (bool hasFocus) => FocusChange?.Invoke (this, new FocusChangeEventArgs (hasFocus));
 
 		/// <summary>This view's part of the screen print (besides its id and type).</summary>
-		internal virtual string Describe ()
+		protected internal virtual string Describe ()
 		{
 			var s = "";
 			if (Background is AnimationDrawable || Background is GradientDrawable)

@@ -47,7 +47,7 @@ namespace Android.Widget {
 
 		public void SetFilters (IInputFilter[] filters) => this.filters = filters ?? new IInputFilter [0];
 
-		internal override string Describe () => (text != "" ? " \"" + text + "\"" : Hint != null ? " hint \"" + Hint + "\"" : "") + base.Describe ();
+		protected internal override string Describe () => (text != "" ? " \"" + text + "\"" : Hint != null ? " hint \"" + Hint + "\"" : "") + base.Describe ();
 	}
 
 	public class Button : TextView { public Button (Context context) : base (context) { } }
@@ -57,7 +57,7 @@ namespace Android.Widget {
 		Drawable image;
 		public ImageView (Context context) : base (context) { }
 		public void SetImageResource (int resId) => image = Context.Host.Res.Drawable (resId);
-		internal override string Describe () => (image != null ? " [image: " + image.Describe () + "]" : "") + base.Describe ();
+		protected internal override string Describe () => (image != null ? " [image: " + image.Describe () + "]" : "") + base.Describe ();
 	}
 
 	public class ImageButton : ImageView { public ImageButton (Context context) : base (context) { } }
@@ -137,7 +137,7 @@ namespace Android.Widget {
 		public void SetMediaController (MediaController controller) { }
 		public void Start () => playing = file != null;
 
-		internal override string Describe () => $" video {source} -> {(file != null ? "raw/" + System.IO.Path.GetFileName (file) : "not found")}{(playing ? " playing" : "")}" + base.Describe ();
+		protected internal override string Describe () => $" video {source} -> {(file != null ? "raw/" + System.IO.Path.GetFileName (file) : "not found")}{(playing ? " playing" : "")}" + base.Describe ();
 	}
 }
 
@@ -157,7 +157,7 @@ namespace Android.Webkit {
 
 		public void LoadDataWithBaseURL (string baseUrl, string data, string mimeType, string encoding, string historyUrl) => html = data;
 
-		internal override string Describe ()
+		protected internal override string Describe ()
 		{
 			var text = Regex.Replace (html ?? "", @"<(script|style)[^>]*>.*?</\1>|<[^>]*>", " ", RegexOptions.Singleline | RegexOptions.IgnoreCase);
 			return " \"" + Regex.Replace (WebUtility.HtmlDecode (text), @"\s+", " ").Trim () + "\"" + base.Describe ();
