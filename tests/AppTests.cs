@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
-using System.Threading;
 using Android.App;
 using lorvevel.droid;
 using SkiaSharp;
@@ -70,13 +69,7 @@ namespace Lorvevel.Tests {
 				host.Back ();
 		}
 
-		bool Shows (string text, int ms = 4000)
-		{
-			for (var end = DateTime.UtcNow.AddMilliseconds (ms); DateTime.UtcNow < end; Thread.Sleep (50))
-				if (host.Screen ().Contains (text))
-					return true;
-			return false;
-		}
+		bool Shows (string text, int ms = 4000) => BindingTests.Within (ms, () => host.Screen ().Contains (text));
 
 		string[] Column (string id) => Regex.Matches (host.Screen (), @"\[" + id + @"\] TextView ""([^""]*)""").Select (m => m.Groups [1].Value).ToArray ();
 

@@ -51,7 +51,7 @@ namespace Lorvevel.Tests {
 
 		void Air (params int[] majors) => File.WriteAllLines (air, majors.Select (m => $"{Uuid} {m} 1 -60 -59"));
 
-		static bool Within (int ms, Func<bool> done)
+		internal static bool Within (int ms, Func<bool> done)
 		{
 			for (var end = DateTime.UtcNow.AddMilliseconds (ms); DateTime.UtcNow < end; Thread.Sleep (50))
 				if (done ())

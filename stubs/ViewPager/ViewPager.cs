@@ -51,6 +51,12 @@ namespace Android.Support.V4.View
 			}
 		}
 
+		/// <summary>The current page for the screen print, e.g. " page 2".</summary>
+		protected override string Describe ()
+		{
+			return " page " + (current + 1) + base.Describe ();
+		}
+
 		void Populate ()
 		{
 			if (adapter == null)

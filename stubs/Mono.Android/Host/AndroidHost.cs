@@ -374,9 +374,6 @@ namespace Android.App {
 				return;
 			var id = view.Id != 0 ? Res.Name (view.Id) : null;
 			var detail = view.Describe () + (view.Clickable ? " (tap)" : "");
-			var page = view.GetType ().GetProperty ("CurrentItem")?.GetValue (view);
-			if (page != null)
-				detail += " page " + ((int) page + 1);
 			if (id != null || detail != "" || !(view is ViewGroup)) {
 				sb.Append (' ', depth * 2).AppendLine ((id != null ? "[" + id + "] " : "") + view.GetType ().Name + detail);
 				depth++;
