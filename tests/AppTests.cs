@@ -31,12 +31,12 @@ namespace Lorvevel.Tests {
 				Console.SetOut (console);
 			}
 			var log = output.ToString ();
-			Assert.Contains (" op : " + DateTime.Today.AddDays (2).AddHours (9).ToString ("d/M/yyyy HH:mm:ss"), log);
+			Assert.Single (Regex.Matches (log, Regex.Escape (" op : " + DateTime.Today.AddDays (2).AddHours (9).ToString ("d/M/yyyy HH:mm:ss"))));
 			Assert.DoesNotContain (" op : " + DateTime.Today.AddDays (-1).ToString ("d/M/yyyy"), log);
 		}
 	}
 
-	/// <summary>The app started once for the screen tests, past Splash and its second start of Home (Splash starts Home again when it loses focus).</summary>
+	/// <summary>The app started once for the screen tests, past Splash.</summary>
 	public class RunningApp : IDisposable {
 		public readonly string Dir = Directory.CreateTempSubdirectory ().FullName;
 		public readonly AndroidHost Host;
@@ -46,7 +46,7 @@ namespace Lorvevel.Tests {
 			Environment.SetEnvironmentVariable ("ANDROID_HOST_DATA", Dir);
 			Environment.SetEnvironmentVariable ("IBEACON_AIR", Path.Combine (Dir, "air"));
 			Host = AndroidHost.Start (typeof (Splash).Assembly);
-			Host.Wait (8500);
+			Host.Wait (4500);
 		}
 
 		public void Dispose ()
@@ -77,8 +77,10 @@ namespace Lorvevel.Tests {
 		public void ReminderShowsItsMessageWhenItsTimeComes ()
 		{
 			AppUtils.generateAlert (DateTime.Now.AddSeconds (1.5), "Gate 12 closes soon.");
+			AppUtils.generateAlert (DateTime.Now.AddSeconds (3), "Gate 14 closes soon.");
 			Assert.DoesNotContain ("Gate 12 closes soon.", host.Screen ());
 			Assert.True (Shows ("toast: Gate 12 closes soon."));
+			Assert.True (Shows ("toast: Gate 14 closes soon."));
 		}
 
 		[Fact]
@@ -99,6 +101,8 @@ namespace Lorvevel.Tests {
 			var air = Path.Combine (app.Dir, "air");
 			var uuid = Constants.BeaconMessages.ElementAt (0).Key.Split ('#') [0];
 			try {
+				File.WriteAllText (air, uuid + " 48 1 -60 -59");
+				Assert.False (Shows ("dialog", 2500));
 				File.WriteAllText (air, uuid + " 1001 1 -60 -59");
 				Assert.True (Shows ("dialog \"Information\": " + Constants.BeaconMessages.ElementAt (0).Value.Bericht));
 				host.PressDialog ();
@@ -146,6 +150,9 @@ namespace Lorvevel.Tests {
 			host.Type ("txtSearch", "par");
 			host.Pick ("flightsList", 0);
 			Assert.Contains ("LV0843 to Paris", host.Screen ());
+			var adapter = new lorvevel.droid.adapters.FlightsAdapter (host.Current, (int) BL.FlightSort.Destination);
+			adapter.setSearch ("LV");
+			Assert.Equal ("Amsterdam", adapter.Items [0].Dest);
 		}
 
 		[Fact]

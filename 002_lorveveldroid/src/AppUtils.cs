@@ -39,21 +39,19 @@ namespace lorvevel.droid
 		public static PendingIntent getReminderIntent(DateTime dag, string bericht)
 		{
 			// Packs the date as a number, e.g. 14 March 2025 gives 20250314; used as the intent
-			// category so reminders on different days stay distinct PendingIntents.
+			// category, with the second of the day as request code, so each reminder time has its
+			// own PendingIntent.
 			int datum = dag.Year * 10000 + dag.Month * 100 + dag.Day;
 			var intent = new Intent (Application.Context, typeof(AlarmReceiver));
 			intent.AddCategory (datum.ToString());
 			intent.PutExtra ("titel", bericht);
-			// Request code is always 0 and the time of day is not part of the key, so two messages
-			// on the same date share one PendingIntent and UpdateCurrent keeps only the latest
-			// text.
-			PendingIntent pendingIntent = PendingIntent.GetBroadcast(Application.Context, 0, intent, PendingIntentFlags.UpdateCurrent);
+			PendingIntent pendingIntent = PendingIntent.GetBroadcast(Application.Context, (int)dag.TimeOfDay.TotalSeconds, intent, PendingIntentFlags.UpdateCurrent);
 			return pendingIntent;
 		}
 
 		/// <summary>
 		/// Cancelling only matches because getReminderIntent rebuilds an equal intent (same
-		/// receiver and date category) for each stored message.
+		/// receiver, date category and request code) for each stored message.
 		/// </summary>
 		public static void deleteAlerts(){
 			var alarmManager = (AlarmManager) Application.Context.GetSystemService(Context.AlarmService);
@@ -174,20 +172,20 @@ namespace lorvevel.droid
 		public static void CopyAsset(Activity a, String asset, String dest){
 			// An existing file is never overwritten, so changed assets are not recopied.
 			if (!System.IO.File.Exists(dest)) {
-				Stream imageStream = new FileStream(dest, FileMode.OpenOrCreate);
-				Stream readStream = a.Assets.Open(asset);
-				readStream.CopyTo(imageStream);
-				imageStream.Flush();
-				imageStream.Close();
-				readStream.Close();
+				using (Stream readStream = a.Assets.Open(asset))
+				using (Stream imageStream = new FileStream(dest, FileMode.OpenOrCreate)) {
+					readStream.CopyTo(imageStream);
+					imageStream.Flush();
+				}
 			}
 		}
 
 		public static bool IsSiteAvailable()
 		{
+			HttpURLConnection urlc = null;
 			try {
 				URL url = new URL("http://www.google.com");
-				HttpURLConnection urlc = (HttpURLConnection)url.OpenConnection ();
+				urlc = (HttpURLConnection)url.OpenConnection ();
 				urlc.RequestMethod = ("GET");
 				urlc.SetRequestProperty ("Connection", "close");
 				// Only a 200 ms connect timeout is set; the read has no timeout set here.
@@ -207,6 +205,11 @@ namespace lorvevel.droid
 			catch (Exception ex)
 			{
 				AppUtils.Log("isSiteAvailable -> " + ex.Message);
+			}
+			finally
+			{
+				if (urlc != null)
+					urlc.Disconnect ();
 			}
 			
 			return false;
@@ -259,12 +262,11 @@ namespace lorvevel.droid
 			var destPath = string.Empty;
 			destPath = System.IO.Path.Combine (AppConstants.PERSONAL_FOLDER, name);
 			if (!System.IO.File.Exists(destPath)) {
-				Stream imageStream = new FileStream(destPath, FileMode.OpenOrCreate);
-				Stream readStream = a.Assets.Open(name);
-				readStream.CopyTo(imageStream);
-				imageStream.Flush();
-				imageStream.Close();
-				readStream.Close();
+				using (Stream readStream = a.Assets.Open(name))
+				using (Stream imageStream = new FileStream(destPath, FileMode.OpenOrCreate)) {
+					readStream.CopyTo(imageStream);
+					imageStream.Flush();
+				}
 			} 
 		}
 	}

@@ -93,14 +93,17 @@ namespace lorvevel.droid
 		}
 
 		private void tbx_FocusChange(object sender, Android.Views.View.FocusChangeEventArgs e) {
+			// The length limit is dropped when focus leaves, so the longer placeholder is restored whole.
+			if (!tbxSearch.HasFocus)
+				tbxSearch.SetFilters(new Android.Text.IInputFilter[0]);
 			AppUtils.changeFocus(this, sender);
 
 			EditText t = (sender as EditText);
 			if (t.HasFocus) {
 				txtMelding.Visibility = ViewStates.Invisible;
 
-				// The length limit is applied on first focus, after the longer placeholder has
-				// been cleared; setting it earlier would cut the placeholder.
+				// The length limit is applied on focus, after the longer placeholder has been
+				// cleared; setting it earlier would cut the placeholder.
 				int maxLength = 10;
 				tbxSearch.SetFilters(new [] { new Android.Text.InputFilterLengthFilter(maxLength) });
 			}

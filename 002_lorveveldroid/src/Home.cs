@@ -134,10 +134,8 @@ namespace lorvevel.droid
 						if(string.IsNullOrEmpty(beaconCheck))
 						{
 							var message1 = Lorvevel.Constants.BeaconMessages.ElementAt(0);
-							// The match is a substring test of the beacon's major number against
-							// the key. A short major such as 1 also matches keys that merely
-							// contain that digit.
-							if(message1.Key.Contains(beacon.Major.ToString()))
+							// The beacon's major number must be one of the key's major numbers.
+							if(message1.Key.Split('#')[1].Split(',').Contains(beacon.Major.ToString()))
 							{
 								AppUtils.setInstelling(this, "beacon1", "x");
 								new Android.App.AlertDialog.Builder(this)
@@ -161,7 +159,7 @@ namespace lorvevel.droid
 						if(string.IsNullOrEmpty(beaconCheck2))
 						{
 							var message2 = Lorvevel.Constants.BeaconMessages.ElementAt(1);
-							if(message2.Key.Contains(beacon.Major.ToString()))
+							if(message2.Key.Split('#')[1].Split(',').Contains(beacon.Major.ToString()))
 							{
 								AppUtils.setInstelling(this, "beacon2", "x");
 								new Android.App.AlertDialog.Builder(this)

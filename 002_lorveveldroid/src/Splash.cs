@@ -16,6 +16,7 @@ namespace lorvevel.droid
 	public class Splash : Activity
 	{		
 		private ImageView splash_animator;
+		private bool started;
 
 		public Splash ()
 		{			
@@ -41,9 +42,11 @@ namespace lorvevel.droid
 				frameAnimation.Start ();
 			}
 
-			// This runs on every focus change, including focus loss. Each call regenerates the
-			// alerts and starts another 4-second timer that opens Home. SingleInstance on Home
-			// keeps repeated starts to one instance.
+			// Focus changes again when Home starts or a dialog appears; the alerts and the
+			// 4-second timer that opens Home are set up on the first change only.
+			if (started)
+				return;
+			started = true;
 			AppUtils.generateAlerts ();
 
 			var timer = new Thread (new ThreadStart (delegate() {

@@ -24,9 +24,9 @@ namespace lorvevel.droid.adapters
 		public FlightsAdapter(Activity context, int filter)
 		{
 			this.context = context;
-			// The constructor leaves Sorted and Search unset, so a later setSearch queries with
-			// the default sort and setFilter with a null search.
-			Items = Lorvevel.DAL.DataManager.GetFlights((FlightSort)filter,string.Empty);
+			Sorted = (FlightSort)filter;
+			Search = string.Empty;
+			Items = Lorvevel.DAL.DataManager.GetFlights(this.Sorted, this.Search);
 		}
 
 		public override int Count {

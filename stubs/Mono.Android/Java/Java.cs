@@ -87,5 +87,7 @@ namespace Java.Net {
 				return status.Value;
 			}
 		}
+
+		public void Disconnect () => request.Dispose ();
 	}
 }
