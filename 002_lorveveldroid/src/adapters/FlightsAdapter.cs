@@ -24,9 +24,8 @@ namespace lorvevel.droid.adapters
 		public FlightsAdapter(Activity context, int filter)
 		{
 			this.context = context;
-			Sorted = (FlightSort)filter;
 			Search = string.Empty;
-			Items = Lorvevel.DAL.DataManager.GetFlights(this.Sorted, this.Search);
+			setFilter(filter);
 		}
 
 		public override int Count {
