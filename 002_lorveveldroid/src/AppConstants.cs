@@ -14,9 +14,6 @@ namespace lorvevel.droid
 		public const string KLEUR_GRIJS = "#adacac";
 		public const string KLEUR_GROEN = "#00a323";
 		public const float MIN_BEACON_VERSION = 18f;
-		/// <summary>
-		/// Must match the preference file name that AppUtils passes to GetSharedPreferences.
-		/// </summary>
 		public const string PREFS_KEY = "lorvevel";
 	}
 }

@@ -25,14 +25,14 @@ namespace lorvevel.droid
 	public static class AppUtils
 	{
 		public static void setInstelling (Context t, string item, string waarde){
-			ISharedPreferences settings = t.GetSharedPreferences ("lorvevel",FileCreationMode.Append);
+			ISharedPreferences settings = t.GetSharedPreferences (AppConstants.PREFS_KEY,FileCreationMode.Append);
 			ISharedPreferencesEditor editor = settings.Edit ();
 			editor.PutString (item, waarde);
 			editor.Commit ();
 		}
 
 		public static string getInstelling (Context t, string item, string def){
-			ISharedPreferences shared = t.GetSharedPreferences ("lorvevel",FileCreationMode.Append);
+			ISharedPreferences shared = t.GetSharedPreferences (AppConstants.PREFS_KEY,FileCreationMode.Append);
 			return shared.GetString (item, def);
 		}
 
@@ -194,7 +194,7 @@ namespace lorvevel.droid
 
 				Java.Net.HttpStatus statuscode = urlc.ResponseCode;
 				// Any code from 200 up to 403 counts as available, including redirects.
-				if ( statuscode >= Java.Net.HttpStatus.NotFound || statuscode < (Java.Net.HttpStatus)200) {
+				if ( statuscode >= Java.Net.HttpStatus.NotFound || statuscode < Java.Net.HttpStatus.Ok) {
 					AppUtils.Log (url.ToString() + " NIET BESCHIKBAAR");
 					return false;
 				}

@@ -93,35 +93,35 @@ namespace lorvevel.droid
 			// Segments are visited in display order, so firstKleur ends up as the leftmost visible
 			// colour and lastKleur as the rightmost.
 			if (kleur_blauw != 0) {
-				kleurTemp = "#4e95bd";
+				kleurTemp = AppConstants.KLEUR_BLAUW;
 				setVlak (blauw, resBlauw, kleurTemp);
 				lastKleur = kleurTemp;
 				if(firstKleur == string.Empty) firstKleur = kleurTemp;
 			}
 
 			if (kleur_rood != 0) {
-				kleurTemp = "#c6004f";
+				kleurTemp = AppConstants.KLEUR_ROOD;
 				setVlak (rood, resRood, kleurTemp);
 				lastKleur = kleurTemp;
 				if(firstKleur == string.Empty) firstKleur = kleurTemp;
 			}
 
 			if (kleur_oranje != 0) {
-				kleurTemp = "#f39200";
+				kleurTemp = AppConstants.KLEUR_ORANJE;
 				setVlak (oranje, resOranje, kleurTemp);
 				lastKleur = kleurTemp;
 				if(firstKleur == string.Empty) firstKleur = kleurTemp;
 			}
 			
 			if (kleur_groen != 0) {
-				kleurTemp = "#00a323";
+				kleurTemp = AppConstants.KLEUR_GROEN;
 				setVlak (groen, resGroen, kleurTemp);
 				lastKleur = kleurTemp;
 				if(firstKleur == string.Empty) firstKleur = kleurTemp;
 			}
 
 			if (kleur_grijs != 0) {
-				kleurTemp = "#adacac";
+				kleurTemp = AppConstants.KLEUR_GRIJS;
 				setVlak (grijs, resGrijs, kleurTemp);
 				lastKleur = kleurTemp;
 				if(firstKleur == string.Empty) firstKleur = kleurTemp;
@@ -134,15 +134,15 @@ namespace lorvevel.droid
 			// shapes.
 			if (firstKleur == lastKleur) {
 				AppUtils.Log ("KLEUR BEGIN == EIND");
-				if(firstKleur == "#4e95bd")					
+				if(firstKleur == AppConstants.KLEUR_BLAUW)					
 					setVlakVorm(blauw, resBlauw, firstKleur, Resource.Drawable.toggle_button_middle);		
-				if(firstKleur == "#c6004f")
+				if(firstKleur == AppConstants.KLEUR_ROOD)
 					setVlakVorm(rood, resRood, firstKleur, Resource.Drawable.toggle_button_middle);			
-				if(firstKleur == "#f39200")
+				if(firstKleur == AppConstants.KLEUR_ORANJE)
 					setVlakVorm(oranje, resOranje, firstKleur, Resource.Drawable.toggle_button_middle);
-				if(firstKleur == "#00a323")
+				if(firstKleur == AppConstants.KLEUR_GROEN)
 					setVlakVorm(groen, resGroen, firstKleur, Resource.Drawable.toggle_button_middle);			
-				if(firstKleur == "#adacac")	 				
+				if(firstKleur == AppConstants.KLEUR_GRIJS)	 				
 					setVlakVorm(grijs, resGrijs, firstKleur, Resource.Drawable.toggle_button_middle);
 				
 			} else {								
@@ -156,26 +156,26 @@ namespace lorvevel.droid
 					resRight = Resource.Drawable.toggle_button_right_active_old;		
 				}
 
-				if (firstKleur == "#4e95bd")
+				if (firstKleur == AppConstants.KLEUR_BLAUW)
 					setVlakVorm (blauw, resBlauw, firstKleur, resLeft);
-				if (firstKleur == "#c6004f")
+				if (firstKleur == AppConstants.KLEUR_ROOD)
 					setVlakVorm (rood, resRood, firstKleur, resLeft);
-				if (firstKleur == "#f39200")
+				if (firstKleur == AppConstants.KLEUR_ORANJE)
 					setVlakVorm (oranje, resOranje, firstKleur, resLeft);
-				if (firstKleur == "#00a323")
+				if (firstKleur == AppConstants.KLEUR_GROEN)
 					setVlakVorm (groen, resGroen, firstKleur, resLeft);
-				if (firstKleur == "#adacac")
+				if (firstKleur == AppConstants.KLEUR_GRIJS)
 					setVlakVorm (grijs, resGrijs, firstKleur, resLeft);
 					
-				if (lastKleur == "#4e95bd")
+				if (lastKleur == AppConstants.KLEUR_BLAUW)
 					setVlakVorm (blauw, resBlauw, lastKleur, resRight);
-				if (lastKleur == "#c6004f")
+				if (lastKleur == AppConstants.KLEUR_ROOD)
 					setVlakVorm (rood, resRood, lastKleur, resRight);
-				if (lastKleur == "#f39200")
+				if (lastKleur == AppConstants.KLEUR_ORANJE)
 					setVlakVorm (oranje, resOranje, lastKleur, resRight);
-				if (lastKleur == "#00a323")
+				if (lastKleur == AppConstants.KLEUR_GROEN)
 					setVlakVorm (groen, resGroen, lastKleur, resRight);
-				if (lastKleur == "#adacac")
+				if (lastKleur == AppConstants.KLEUR_GRIJS)
 					setVlakVorm (grijs, resGrijs, lastKleur, resRight);
 			}
 		}

@@ -46,7 +46,7 @@ namespace lorvevel.droid
 			// would be null.
 			_iBeaconManager = IBeaconManager.GetInstanceForApplication(this);				
 
-			if (version >= 18) {
+			if (version >= AppConstants.MIN_BEACON_VERSION) {
 				_monitorNotifier = new MonitorNotifier ();
 				_rangeNotifier = new RangeNotifier ();
 				// Null major and minor values match every beacon that carries this UUID.
@@ -61,7 +61,7 @@ namespace lorvevel.droid
 			SetContentView (Resource.Layout.Home);			
 			InitActivity ();				
 
-			if (version >= 18) {												
+			if (version >= AppConstants.MIN_BEACON_VERSION) {												
 				_iBeaconManager.Bind (this);	
 
 				_monitorNotifier.EnterRegionComplete += EnteredRegion;
@@ -185,7 +185,7 @@ namespace lorvevel.droid
 		/// </summary>
 		public void OnIBeaconServiceConnect()
 		{
-			if (version >= 18) {
+			if (version >= AppConstants.MIN_BEACON_VERSION) {
 				_iBeaconManager.SetMonitorNotifier (_monitorNotifier);	
 				_iBeaconManager.SetRangeNotifier (_rangeNotifier);	
 
@@ -205,7 +205,7 @@ namespace lorvevel.droid
 		protected override void OnDestroy ()
 		{
 			base.OnDestroy ();
-			if (version >= 18) {				
+			if (version >= AppConstants.MIN_BEACON_VERSION) {				
 				_monitorNotifier.EnterRegionComplete -= EnteredRegion;
 				_monitorNotifier.ExitRegionComplete -= ExitedRegion;
 				_rangeNotifier.DidRangeBeaconsInRegionComplete -= RangingBeaconsInRegion;
