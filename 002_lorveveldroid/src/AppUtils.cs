@@ -45,8 +45,7 @@ namespace lorvevel.droid
 			var intent = new Intent (Application.Context, typeof(AlarmReceiver));
 			intent.AddCategory (datum.ToString());
 			intent.PutExtra ("titel", bericht);
-			PendingIntent pendingIntent = PendingIntent.GetBroadcast(Application.Context, (int)dag.TimeOfDay.TotalSeconds, intent, PendingIntentFlags.UpdateCurrent);
-			return pendingIntent;
+			return PendingIntent.GetBroadcast(Application.Context, (int)dag.TimeOfDay.TotalSeconds, intent, PendingIntentFlags.UpdateCurrent);
 		}
 
 		/// <summary>
@@ -55,10 +54,8 @@ namespace lorvevel.droid
 		/// </summary>
 		public static void deleteAlerts(){
 			var alarmManager = (AlarmManager) Application.Context.GetSystemService(Context.AlarmService);
-			PendingIntent pendingIntent;
 			foreach (var message in Constants.PushMessages) {
-				pendingIntent = getReminderIntent( message.Value.Datum, message.Value.Bericht);
-				alarmManager.Cancel (pendingIntent);
+				alarmManager.Cancel (getReminderIntent( message.Value.Datum, message.Value.Bericht));
 			}
 		}
 
@@ -96,11 +93,9 @@ namespace lorvevel.droid
 
 		public static void changeFocus(Activity a, object sender)
 		{
-			EditText t = null;
-
 			// The sender must be an EditText; any other view throws here. ContentDescription
 			// doubles as placeholder text.
-			t = (EditText)sender;
+			EditText t = (EditText)sender;
 
 			if (t.HasFocus) {
 				if (t.Text == t.ContentDescription) {
@@ -129,10 +124,10 @@ namespace lorvevel.droid
 					a.StartActivity(i);
 				} else {
 					// Scan callbacks run off the UI thread, so the dialog is posted back to it.
-					a.RunOnUiThread((() => {
+					a.RunOnUiThread(() => {
 						new AlertDialog.Builder(a).SetTitle("Information")
 							.SetMessage("No results found please enter the 10 digit number from the bagtag or scan the barcode").SetPositiveButton("OK", (Android.Content.IDialogInterfaceOnClickListener)null).Show();
-					}));
+					});
 				}
 			}
 		}
@@ -186,10 +181,10 @@ namespace lorvevel.droid
 			try {
 				URL url = new URL("http://www.google.com");
 				urlc = (HttpURLConnection)url.OpenConnection ();
-				urlc.RequestMethod = ("GET");
+				urlc.RequestMethod = "GET";
 				urlc.SetRequestProperty ("Connection", "close");
 				// Only a 200 ms connect timeout is set; the read has no timeout set here.
-				urlc.ConnectTimeout = (200);
+				urlc.ConnectTimeout = 200;
 				urlc.Connect ();
 
 				Java.Net.HttpStatus statuscode = urlc.ResponseCode;
@@ -259,8 +254,7 @@ namespace lorvevel.droid
 		}
 
 		public static void CopyAsset(Activity a, String name){
-			var destPath = string.Empty;
-			destPath = System.IO.Path.Combine (AppConstants.PERSONAL_FOLDER, name);
+			var destPath = System.IO.Path.Combine (AppConstants.PERSONAL_FOLDER, name);
 			if (!System.IO.File.Exists(destPath)) {
 				using (Stream readStream = a.Assets.Open(name))
 				using (Stream imageStream = new FileStream(destPath, FileMode.OpenOrCreate)) {

@@ -82,11 +82,11 @@ namespace lorvevel.droid
 			
 			// Example: counts 30, 10, 20, 40, 0 give a total of 100, so blue gets 30%, red 10%,
 			// orange 20% and green 40%.
-			resBlauw = ((double)kleur_blauw / (double)totaal) * 100; 
-			resRood = ((double)kleur_rood / (double)totaal) * 100;
-			resOranje = ((double)kleur_oranje / (double)totaal) * 100;
-			resGroen = ((double)kleur_groen / (double)totaal) * 100;
-			resGrijs = ((double)kleur_grijs / (double)totaal) * 100;
+			resBlauw = ((double)kleur_blauw / totaal) * 100; 
+			resRood = ((double)kleur_rood / totaal) * 100;
+			resOranje = ((double)kleur_oranje / totaal) * 100;
+			resGroen = ((double)kleur_groen / totaal) * 100;
+			resGrijs = ((double)kleur_grijs / totaal) * 100;
 
 			var kleurTemp = string.Empty;			
 
@@ -204,8 +204,7 @@ namespace lorvevel.droid
 			// The bar is 20dp tall. At density 2.0 that is 40 pixels.
 			int height = (int)(dp * density);
 			
-			var nu = ((GradientDrawable)img.Background);
-			nu.SetColor (Color.ParseColor (kleur));		
+			((GradientDrawable)img.Background).SetColor (Color.ParseColor (kleur));		
 			// A width of 0 with a weight lets the LinearLayout split the width in proportion to
 			// the percentages.
 			LinearLayout.LayoutParams param = new LinearLayout.LayoutParams (0, height);	

@@ -140,7 +140,7 @@ namespace lorvevel.droid
 								AppUtils.setInstelling(this, "beacon1", "x");
 								new Android.App.AlertDialog.Builder(this)
 									.SetTitle("Information")	
-										.SetMessage(Lorvevel.Constants.BeaconMessages.ElementAt(0).Value.Bericht)
+										.SetMessage(message1.Value.Bericht)
 											.SetPositiveButton("OK", (a, args) => 
 												{
 													Intent photoIntent = new Intent();
@@ -164,7 +164,7 @@ namespace lorvevel.droid
 								AppUtils.setInstelling(this, "beacon2", "x");
 								new Android.App.AlertDialog.Builder(this)
 									.SetTitle("Information")	
-										.SetMessage(Lorvevel.Constants.BeaconMessages.ElementAt(1).Value.Bericht)
+										.SetMessage(message2.Value.Bericht)
 											.SetPositiveButton("OK", (a, args) => 
 												{
 													Intent photoIntent = new Intent();
