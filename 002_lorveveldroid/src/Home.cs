@@ -21,7 +21,7 @@ namespace lorvevel.droid
 		/// <summary>
 		/// Name given to both beacon regions below.
 		/// </summary>
-		const   string monkeyId = "Monkey";
+		const   string regionId = "Monkey";
 		private IBeaconManager _iBeaconManager;
 		private MonitorNotifier _monitorNotifier;
 		private RangeNotifier _rangeNotifier;
@@ -50,8 +50,8 @@ namespace lorvevel.droid
 				_monitorNotifier = new MonitorNotifier ();
 				_rangeNotifier = new RangeNotifier ();
 				// Null major and minor values match every beacon that carries this UUID.
-				_monitoringRegion = new Region(monkeyId, UUID, null, null);
-				_rangingRegion = new Region(monkeyId, UUID, null, null);
+				_monitoringRegion = new Region(regionId, UUID, null, null);
+				_rangingRegion = new Region(regionId, UUID, null, null);
 			} 
 		}
 
